@@ -440,7 +440,38 @@ namespace Curelog_Viewer
         private void initDataReceived()
         {
             mSerialPortLogger.DataReceived += new SerialDataReceivedEventHandler(mSerialPortLEDControl_DataReceived);
+            // Mono never raises DataReceived. There the open port is polled, and the same handler
+            // is called whenever bytes wait, until this opening of the port is closed.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                SerialPort port = mSerialPortLogger;
+                int opening = ++portOpenings;
+                new System.Threading.Thread(() =>
+                {
+                    while (port.IsOpen && opening == portOpenings)
+                    {
+                        try
+                        {
+                            if (port.BytesToRead > 0)
+                                mSerialPortLEDControl_DataReceived(port, null);
+                            else
+                                System.Threading.Thread.Sleep(1);
+                        }
+                        catch (System.IO.IOException)
+                        {
+                            // The device is gone. As on Windows, its port closes with it.
+                            port.Close();
+                        }
+                        catch (InvalidOperationException)
+                        {
+                            // The port was closed meanwhile.
+                        }
+                    }
+                }) { IsBackground = true }.Start();
+            }
         }
+
+        private int portOpenings = 0;
         /// <summary>
         /// The port object is replaced, and the DataReceived handler is attached to the new
         /// instance through Connect.
