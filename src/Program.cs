@@ -67,11 +67,13 @@ namespace Curelog_Viewer
             {
                 Thread.CurrentThread.CurrentCulture = new CultureInfo(Culture + "-" + Culture.ToUpper());
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(Culture + "-" + Culture.ToUpper());
+                Language.isEnglisch = false;
             }
             else if (Culture == "en")
             {
                 Thread.CurrentThread.CurrentCulture = new CultureInfo(Culture);
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(Culture);
+                Language.isEnglisch = true;
             }
         }
     }
