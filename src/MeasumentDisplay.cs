@@ -135,7 +135,7 @@
              if (SGlobals.NumberOfChannels > 1)
              {
                  dGV_DoseMax.Rows.Add(new string[] { "-", "-" });
-                 dGV_DoseMax.Rows[dGV_DoseMax.Rows.Count - 1].HeaderCell.Value = "Gesamt";
+                 dGV_DoseMax.Rows[dGV_DoseMax.Rows.Count - 1].HeaderCell.Value = Language.MeasSumm;
                  
                  foreach(string channel in channelnames)
                  {

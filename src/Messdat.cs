@@ -102,7 +102,7 @@ namespace Curelog_Viewer
                     Min[j] = value[j].Min();
                     if (isRefMeas)
                     {
-                        name = "RefM" + (Messnummer) + " / " + SGlobals.chNames[j];
+                        name = "RefM" + (Messnummer + 1) + " / " + SGlobals.chNames[j];
                     }
                     else
                     {
