@@ -12,6 +12,6 @@ python3 "$stubs/device/curelog_device.py" "${1:-$stubs/device/sample.json}" > "$
 device=$!
 trap 'kill $device 2>/dev/null; rm -f "$out"' EXIT
 until [ -s "$out" ]; do sleep 0.1; done
-echo "CureLog stand-in on $(cat "$out")"
+echo "CureLog stand-in on $(head -n 1 "$out")"
 cd "$stubs/../src/bin/Debug/net48"
 LD_PRELOAD="$stubs/device/bin/modemlines.so" MONO_IOMAP=all PATH="$stubs:$PATH" mono Curelog_Viewer.exe

@@ -5,9 +5,10 @@
     python3 curelog_device.py DATA.json [LINK]
 
 DATA.json holds the device info, the channels (name, range, calibration factor), the settings and
-the stored measurements (start time, rate index, values per channel in mW/cm²); sample.json
-beside this file is an example. LINK defaults to the first free /dev/ttyUSB<n>. The link is
-printed once the device answers; it is removed when the device stops (SIGTERM, SIGINT).
+the stored measurements (start time, rate index, values per channel in mW/cm²; "corrupt": true
+makes one unreadable); sample.json beside this file is an example. LINK defaults to the first
+free /dev/ttyUSB<n>. The link is printed once the device answers, then every command it answers;
+the link is removed when the device stops (SIGTERM, SIGINT).
 """
 import json
 import os
@@ -56,7 +57,7 @@ class Device:
 
     def info_mess(self, number):
         m = self.measurement(number)
-        if m is None:
+        if m is None or m.get("corrupt"):
             return "NACK"
         rate = SPS[m["rateIndex"]]
         peaks = ["%.3f" % max(values) for values in m["values"]]
@@ -142,7 +143,10 @@ def main():
             pending += os.read(master, 4096)
             while b"\n" in pending:
                 line, pending = pending.split(b"\n", 1)
-                reply = device.answer(line.decode("latin-1").strip("\r"))
+                command = line.decode("latin-1").strip("\r")
+                reply = device.answer(command)
+                if reply is not None:
+                    print(command, flush=True)
                 while reply:
                     reply = reply[os.write(master, reply):]
     finally:
