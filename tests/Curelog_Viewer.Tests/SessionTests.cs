@@ -1,0 +1,174 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Curelog_Viewer.Tests
+{
+    /// <summary>
+    /// Each test starts the program with a device stand-in of its own.
+    /// </summary>
+    public class SessionTests
+    {
+        private static void AssertCleared(Form1 form)
+        {
+            MeasurmentTabel table = Member.Get<MeasurmentTabel>(form, "_measurmentTabel");
+            Assert.Equal(0, table.dGV_MeasSelection.Rows.Count);
+            Assert.Empty(App.SeriesNames(form));
+            Assert.Single(Member.Get<MeasumentDisplay>(form, "_measumentDisplayAkt").tabControl1.TabPages);
+            Assert.Empty(SGlobals._messdat);
+            Assert.Equal(" not connected ", SGlobals._statusLabelBottom.tSSL_Connect.Text);
+        }
+
+        [Fact]
+        public void Connect_SetsTheClock_AndDisconnectOrALostDeviceClearsEverything()
+        {
+            Device device = new Device(Device.TwoChannels);
+            Form1 form = App.Start("en");
+            try
+            {
+                App.Loaded(form);
+                Ui.Run(() =>
+                {
+                    Assert.Equal(device.Port, SGlobals._statusLabelBottom.tSSL_Comport.Text);
+                    Assert.Equal("   connected   ", SGlobals._statusLabelBottom.tSSL_Connect.Text);
+                    Assert.Equal(Color.LightGreen, SGlobals._statusLabelBottom.tSSL_Connect.BackColor);
+                    Assert.Equal("Disconnect", Member.Get<Button>(form, "b_Connect").Text);
+                    Assert.Contains(device.Commands, c => c.StartsWith("SetUhrzeit:\t"));
+                    Assert.Contains(device.Commands, c => c.StartsWith("SetDate:\t"));
+
+                    Member.Click(form, "b_Connect_Click");
+                    AssertCleared(form);
+                    Member.Click(form, "b_Connect_Click");
+                });
+                App.Loaded(form);
+                device.Dispose();
+                device = null;
+                Ui.Run(() =>
+                {
+                    Ui.WaitFor(() => !SGlobals._steuerungDatenlogger.isComConnect, 5);
+                    // The connection check runs once a second.
+                    Ui.WaitFor(() => SGlobals._messdat.Count == 0, 3);
+                    AssertCleared(form);
+                });
+            }
+            finally
+            {
+                App.Stop(form);
+                if (device != null)
+                    device.Dispose();
+            }
+        }
+
+        [Fact]
+        public void DeviceWithoutMeasurements_ShowsTheNoMeasurementsPanel()
+        {
+            using (Device device = new Device(Device.TwoChannels.Substring(0, Device.TwoChannels.IndexOf("\"measurements\"")) + "\"measurements\": []}"))
+            {
+                Form1 form = App.Start("en");
+                try
+                {
+                    Ui.Run(() => Assert.True(Member.Get<Panel>(Member.Get<MeasurmentTabel>(form, "_measurmentTabel"), "p_noMeas").Visible));
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void BaseDevice_OpensTheDeviceDialog_WhoseClosingEndsTheProgram()
+        {
+            using (Device device = new Device(Device.TwoChannels.Replace("\"deviceType\": 0", "\"deviceType\": 1")))
+            {
+                string shown = null;
+                Ui.Answer(f => f is CureLog, f => { shown = ((CureLog)f).rTB_Infos.Text; f.Close(); });
+                Form1 form = App.Start("en");
+                try
+                {
+                    Assert.Contains("30007", shown);
+                    Ui.Run(() => Assert.True(form.IsDisposed));
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void FailedDownload_LeavesAnErrorRowAndReportsIt()
+        {
+            using (Device device = new Device(Device.TwoChannels.Replace("\"rateIndex\": 2,", "\"rateIndex\": 2, \"corrupt\": true,")))
+            {
+                Form1 form = App.Start("en");
+                try
+                {
+                    App.Loaded(form);
+                    Ui.Run(() =>
+                    {
+                        MeasurmentTabel table = Member.Get<MeasurmentTabel>(form, "_measurmentTabel");
+                        Assert.Equal("Error while loading the measurement 2.", Member.StatusText);
+                        Assert.Equal(new[] { false, true }, SGlobals._messdat.Select(m => m.Error));
+                        Assert.Equal("Error while loading the measurement 2", table.dGV_MeasSelection[2, 1].Value);
+                        Assert.Equal("02.12.2026", table.dGV_MeasSelection[2, 0].Value);
+                    });
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void DeviceDialog_AppliesTheSettingsByTheirRules()
+        {
+            using (Device device = new Device(Device.TwoChannels))
+            {
+                Form1 form = App.Start("en");
+                try
+                {
+                    App.Loaded(form);
+                    CureLog dialog = Member.Get<CureLog>(form, "_CureLog");
+                    bool[] shown = new bool[3];
+                    Ui.Answer(f => f is CureLog, f =>
+                    {
+                        shown[0] = dialog.fLP_SetCalib.Visible;
+                        shown[1] = Member.Get<CheckBox>(dialog, "cB_DeleteLastMeas").Visible;
+                        f.Close();
+                    });
+                    Ui.Run(() => Member.Click(form, "b_info_Click"));
+                    Ui.Run(() => Properties.Settings.Default["isPrototyp"] = true);
+                    Ui.Answer(f => f is CureLog, f => { shown[2] = dialog.fLP_SetCalib.Visible; f.Close(); });
+                    Ui.Run(() => Member.Click(form, "b_info_Click"));
+                    // Calibration only for a prototype; auto-delete on a PRO device from V1.6.6.
+                    Assert.Equal(new[] { false, true, true }, shown);
+
+                    Ui.Run(() =>
+                    {
+                        Properties.Settings.Default["isPrototyp"] = false;
+                        Assert.Contains("UVB\t\t0 - 1000 mW/cm²", dialog.rTB_Infos.Text);
+                        TextBox trigger = Member.Get<TextBox>(dialog, "tB_Trigger");
+                        trigger.Text = "2000";
+                        Member.Click(dialog, "b_trigger_Click");
+                        Assert.StartsWith("No valid entry. Measuring trigger", Member.StatusText);
+                        trigger.Text = "abc";
+                        Member.Click(dialog, "b_trigger_Click");
+                        Assert.Equal("No valid entry.", Member.StatusText);
+                        trigger.Text = "12,5";
+                        Member.Click(dialog, "b_trigger_Click");
+
+                        Member.Get<ComboBox>(dialog, "cB_SPS").SelectedIndex = 3;
+                        Member.Click(dialog, "b_setSPS_Click");
+                        Assert.Contains("SPS: \t\t\t125", dialog.rTB_Infos.Text);
+                    });
+                    Ui.Answer(Ui.MessageBox, DialogResult.OK);
+                    Ui.Run(() =>
+                    {
+                        Member.Get<CheckBox>(dialog, "cB_DeleteLastMeas").Checked = true;
+                        Member.Click(dialog, "d_Delete_Click");
+                        Assert.True(SGlobals._steuerungDatenlogger.commandInfos());
+                        Assert.Equal(12.5, SGlobals._steuerungDatenlogger.iThreshold);
+                        Assert.Equal(3, SGlobals._steuerungDatenlogger.iSampleRate);
+                        Assert.True(SGlobals._steuerungDatenlogger.b_DeleteOldMeas);
+                        Assert.Equal(0, SGlobals._steuerungDatenlogger.iMeasQuantity);
+                    });
+                }
+                finally { App.Stop(form); }
+            }
+        }
+    }
+}
