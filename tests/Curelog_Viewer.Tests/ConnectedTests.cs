@@ -132,22 +132,13 @@ namespace Curelog_Viewer.Tests
         {
             Axis x = chart.ChartAreas[0].AxisX;
             Ui.Run(() => App.Tick(form, 0));
-            Ui.Answer(f => f is AxisSettings, f =>
-            {
-                Member.Get<RadioButton>(f, "rB_MaxXFest").Checked = true;
-                ((AxisSettings)f).tB_XMax.Text = "3,5";
-                Ui.Close(f, DialogResult.OK);
-            });
+            App.AnswerAxisDialog("rB_MaxXFest", "tB_XMax", "3,5");
             Ui.Run(() =>
             {
                 Member.Click(display, "b_Axis_Click");
                 Assert.Equal(3.5, x.Maximum);
             });
-            Ui.Answer(f => f is AxisSettings, f =>
-            {
-                Member.Get<RadioButton>(f, "rB_MaxXAuto").Checked = true;
-                Ui.Close(f, DialogResult.OK);
-            });
+            App.AnswerAxisDialog("rB_MaxXAuto", null, null);
             Ui.Run(() =>
             {
                 Member.Click(display, "b_Axis_Click");

@@ -220,6 +220,20 @@ namespace Curelog_Viewer.Tests
         }
 
         /// <summary>
+        /// Answers the next axis dialog as a user does: a radio button, a limit typed, then OK.
+        /// </summary>
+        public static void AnswerAxisDialog(string radioButton, string textBox, string text)
+        {
+            Ui.Answer(f => f is AxisSettings, f =>
+            {
+                Member.Get<RadioButton>(f, radioButton).Checked = true;
+                if (textBox != null)
+                    Member.Get<TextBox>(f, textBox).Text = text;
+                Ui.Close(f, DialogResult.OK);
+            });
+        }
+
+        /// <summary>
         /// A tick set by the user: the table's own click handler follows it.
         /// </summary>
         public static void Tick(Form1 form, params int[] rows)

@@ -123,19 +123,9 @@ namespace Curelog_Viewer.Tests
         {
             Form1 form = App.Start("en");
             MeasumentDisplay display = Member.Get<MeasumentDisplay>(form, "_measumentDisplayAkt");
-            Ui.Answer(f => f is AxisSettings, f =>
-            {
-                Member.Get<RadioButton>(f, "rB_MaxXFest").Checked = true;
-                ((AxisSettings)f).tB_XMax.Text = "3";
-                Ui.Close(f, DialogResult.OK);
-            });
+            App.AnswerAxisDialog("rB_MaxXFest", "tB_XMax", "3");
             Ui.Run(() => Member.Click(display, "b_Axis_Click"));
-            Ui.Answer(f => f is AxisSettings, f =>
-            {
-                Member.Get<RadioButton>(f, "rB_MinXFest").Checked = true;
-                ((AxisSettings)f).tB_XMin.Text = "5";
-                Ui.Close(f, DialogResult.OK);
-            });
+            App.AnswerAxisDialog("rB_MinXFest", "tB_XMin", "5");
             Ui.Run(() =>
             {
                 Member.Click(display, "b_Axis_Click");
