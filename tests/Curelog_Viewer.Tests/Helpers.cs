@@ -60,6 +60,33 @@ namespace Curelog_Viewer.Tests
         }
 
         /// <summary>
+        /// Starts Program.Main on this thread as the start command does, on a system of the given
+        /// culture, and returns its window; the window's message loop goes on with the work.
+        /// </summary>
+        public static Form1 Main(string culture)
+        {
+            work.Add(() =>
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        // Not before the window is shown: Main handles messages before it makes one.
+                        Action action;
+                        if (Application.OpenForms.OfType<Form1>().Any(f => f.Visible) && work.TryTake(out action))
+                            action();
+                    };
+                    timer.Start();
+                    AppDomain.CurrentDomain.ExecuteAssembly(typeof(Form1).Assembly.Location);
+                }
+            });
+            Form1 form = null;
+            Run(() => form = Application.OpenForms.OfType<Form1>().Single());
+            return form;
+        }
+
+        /// <summary>
         /// Handles the thread's messages until the condition holds.
         /// </summary>
         public static void WaitFor(Func<bool> condition, int seconds = 60)
@@ -178,14 +205,12 @@ namespace Curelog_Viewer.Tests
     /// </summary>
     static class App
     {
-        public static Form1 Start(string culture, bool defaultSettings = true)
+        public static Form1 Start(string culture)
         {
             Form1 form = null;
             Ui.Run(() =>
             {
-                if (defaultSettings)
-                    Properties.Settings.Default.Reset();
-                Properties.Settings.Default.Reload();
+                Properties.Settings.Default.Reset();
                 Program.SetCurrentCulture(culture);
                 // A new process of the program starts with these.
                 SGlobals.NumberOfChannels = 0;
@@ -338,6 +363,58 @@ namespace Curelog_Viewer.Tests
             while (!Directory.Exists(Path.Combine(dir, "stubs")))
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
             return dir;
+        }
+    }
+
+    /// <summary>
+    /// A process of the program: an application domain of its own, whose entry is the program and
+    /// whose configuration is its own Curelog_Viewer.exe.config. Mono keeps the user's settings
+    /// under XDG_DATA_HOME, which the test gives.
+    /// </summary>
+    static class ProgramProcess
+    {
+        /// <summary>
+        /// Runs the steps in a new process of the program. A failure comes back as its text, because
+        /// xunit's own exceptions cannot leave the domain.
+        /// </summary>
+        public static void Run(string dataHome, CrossAppDomainDelegate steps)
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            AppDomain domain = AppDomain.CreateDomain("Curelog_Viewer.exe", null,
+                new AppDomainSetup { ApplicationBase = folder, ConfigurationFile = Path.Combine(folder, "Curelog_Viewer.exe.config") });
+            string before = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+            try
+            {
+                domain.SetData("steps", steps);
+                domain.DoCallBack(RunSteps);
+                string error = (string)domain.GetData("error");
+                if (error != null)
+                    throw new Xunit.Sdk.XunitException(error);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", before);
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void RunSteps()
+        {
+            try
+            {
+                ((CrossAppDomainDelegate)AppDomain.CurrentDomain.GetData("steps"))();
+            }
+            catch (Exception e)
+            {
+                AppDomain.CurrentDomain.SetData("error", e.ToString());
+            }
+            finally
+            {
+                // The user closes the window, and the program ends.
+                Ui.Run(Application.Exit);
+                Ui.Run(() => { });
+            }
         }
     }
 }

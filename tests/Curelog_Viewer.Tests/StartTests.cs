@@ -36,15 +36,19 @@ namespace Curelog_Viewer.Tests
         [Fact]
         public void SavedEnglishChoice_StartsEnglishOnAGermanSystem()
         {
-            Ui.Run(() =>
+            string home = App.NewFolder();
+            ProgramProcess.Run(home, () =>
             {
-                Properties.Settings.Default.Reset();
-                Properties.Settings.Default.isEnglish = true;
-                Properties.Settings.Default.Save();
+                Form1 form = Ui.Main("de");
+                Ui.Run(() =>
+                {
+                    Assert.Equal("Verbinden", Member.Get<Button>(form, "b_Connect").Text);
+                    SGlobals._statusLabelBottom.tSMI_English.PerformClick();
+                });
             });
-            Form1 form = App.Start("de", false);
-            try
+            ProgramProcess.Run(home, () =>
             {
+                Form1 form = Ui.Main("de");
                 Ui.Run(() =>
                 {
                     Assert.Equal("Connect", Member.Get<Button>(form, "b_Connect").Text);
@@ -52,8 +56,7 @@ namespace Curelog_Viewer.Tests
                     Assert.False(SGlobals._statusLabelBottom.tSMI_German.Checked);
                     Assert.StartsWith("No device found!", Member.StatusText);
                 });
-            }
-            finally { App.Stop(form); }
+            });
         }
 
         [Fact]
@@ -121,32 +124,30 @@ namespace Curelog_Viewer.Tests
         [Fact]
         public void AxisLimits_IgnoreAReversedRangeAndComeBackAfterARestart()
         {
-            Form1 form = App.Start("en");
-            MeasumentDisplay display = Member.Get<MeasumentDisplay>(form, "_measumentDisplayAkt");
-            App.AnswerAxisDialog("rB_MaxXFest", "tB_XMax", "3");
-            Ui.Run(() => Member.Click(display, "b_Axis_Click"));
-            App.AnswerAxisDialog("rB_MinXFest", "tB_XMin", "5");
-            Ui.Run(() =>
+            string home = App.NewFolder();
+            ProgramProcess.Run(home, () =>
             {
-                Member.Click(display, "b_Axis_Click");
-                Assert.Equal(0, display.chart1.ChartAreas[0].AxisX.Minimum);
-                Assert.Equal(3, display.chart1.ChartAreas[0].AxisX.Maximum);
-                Member.Call(form, "Form1_FormClosing", form, new FormClosingEventArgs(CloseReason.UserClosing, false));
+                MeasumentDisplay display = Member.Get<MeasumentDisplay>(Ui.Main("en"), "_measumentDisplayAkt");
+                App.AnswerAxisDialog("rB_MaxXFest", "tB_XMax", "3");
+                Ui.Run(() => Member.Click(display, "b_Axis_Click"));
+                App.AnswerAxisDialog("rB_MinXFest", "tB_XMin", "5");
+                Ui.Run(() =>
+                {
+                    Member.Click(display, "b_Axis_Click");
+                    Assert.Equal(0, display.chart1.ChartAreas[0].AxisX.Minimum);
+                    Assert.Equal(3, display.chart1.ChartAreas[0].AxisX.Maximum);
+                });
             });
-            App.Stop(form);
-
-            form = App.Start("en", false);
-            try
+            ProgramProcess.Run(home, () =>
             {
-                display = Member.Get<MeasumentDisplay>(form, "_measumentDisplayAkt");
+                MeasumentDisplay display = Member.Get<MeasumentDisplay>(Ui.Main("en"), "_measumentDisplayAkt");
                 Ui.Run(() =>
                 {
                     Assert.Equal(3, display.chart1.ChartAreas[0].AxisX.Maximum);
                     Assert.Equal(new[] { false, false }, display.chart1.ChartAreas[0].AxisX.Tag);
                     Assert.Equal(new[] { true, true }, display.chart1.ChartAreas[0].AxisY.Tag);
                 });
-            }
-            finally { App.Stop(form); }
+            });
         }
 
         [Fact]
