@@ -1287,7 +1287,8 @@ namespace Curelog_Viewer
                 // Measurement texts are renewed only while connected.
                 foreach (Messdat _measdat in SGlobals._messdat)
                 {
-                    _measdat.changeLanguage();
+                    if (!_measdat.Error)
+                        _measdat.changeLanguage();
                 }
             }
             else

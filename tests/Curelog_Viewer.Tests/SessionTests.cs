@@ -107,6 +107,10 @@ namespace Curelog_Viewer.Tests
                         Assert.Equal(new[] { false, true }, SGlobals._messdat.Select(m => m.Error));
                         Assert.Equal("Error while loading the measurement 2", table.dGV_MeasSelection[2, 1].Value);
                         Assert.Equal("02.12.2026", table.dGV_MeasSelection[2, 0].Value);
+
+                        Member.Click(form, "b_languageDE_Click");
+                        Assert.Equal("Trennen", Member.Get<Button>(form, "b_Connect").Text);
+                        Assert.Equal("M1 / Gesamt", SGlobals._messdat[0].MeasSeries[2].Name);
                     });
                 }
                 finally { App.Stop(form); }
