@@ -54,6 +54,8 @@
 
          public void SetTabControlTabs()
          {
+             // The sum tab's Tag is the sum series' index.
+             tP_All.Tag = SGlobals.NumberOfChannels;
              for(int channelCounter = 0; channelCounter < SGlobals.NumberOfChannels; channelCounter++)
              {
                  tabControl1.TabPages.Add(SGlobals._steuerungDatenlogger.iChannelNames[channelCounter]);

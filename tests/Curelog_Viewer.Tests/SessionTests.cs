@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -114,6 +115,45 @@ namespace Curelog_Viewer.Tests
                     });
                 }
                 finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
+        public void TwoChannels_SumTabAndAReferenceShowTheSums()
+        {
+            string file = Path.Combine(App.NewFolder(), "reference.csv");
+            File.WriteAllText(file, App.Protocol("30007", new[] { "UVA", "UVB" }, 1.5, 20));
+            using (Device device = new Device(Device.TwoChannels))
+            {
+                Form1 form = App.Start("en");
+                try
+                {
+                    App.Loaded(form);
+                    MeasurmentTabel table = Member.Get<MeasurmentTabel>(form, "_measurmentTabel");
+                    TabControl tabs = Member.Get<MeasumentDisplay>(form, "_measumentDisplayAkt").tabControl1;
+                    Ui.Run(() =>
+                    {
+                        App.Tick(form, 0, 1);
+                        tabs.SelectedIndex = 1;
+                        Assert.Equal(new[] { "M1 / UVA", "M2 / UVA" }, App.SeriesNames(form));
+                        tabs.SelectedIndex = 0;
+                        Assert.Equal(new[] { "M1 / Total", "M2 / Total" }, App.SeriesNames(form));
+                        Member.Get<OpenFileDialog>(form, "openFileDialog1").FileName = file;
+                    });
+                    Ui.Answer(Ui.FileDialog, DialogResult.OK);
+                    Ui.Run(() =>
+                    {
+                        Member.Click(form, "B_RefMeas_Click");
+                        Assert.Equal(new[] { "M1 / Total", "M2 / Total", "RefM3 / Total" }, App.SeriesNames(form));
+                        Assert.Equal("1.5", table.dGV_Offset[0, 2].Value);
+                        Assert.Equal(1.5, SGlobals._messdat[2].MeasSeries[2].Points[0].XValue, 6);
+                    });
+                }
+                finally
+                {
+                    App.Stop(form);
+                    File.Delete(file);
+                }
             }
         }
 
