@@ -65,6 +65,8 @@
              }
              if(SGlobals.NumberOfChannels <= 1)
              {
+                 // Selected first, so the chart moves to the channel's tab on Mono as well.
+                 tabControl1.SelectedIndex = 1;
                  tabControl1.TabPages.Remove(tP_All);
              }
          }

@@ -312,6 +312,7 @@ namespace Curelog_Viewer.Tests
         public static readonly string Root = FindRoot();
         public static readonly string Sample = File.ReadAllText(Path.Combine(Root, "stubs", "device", "sample.json"));
         public static readonly string TwoChannels = File.ReadAllText(Path.Combine(Root, "tests", "data", "two_channels.json"));
+        public static readonly string OneChannel = File.ReadAllText(Path.Combine(Root, "tests", "data", "one_channel.json"));
 
         private readonly Process process;
         private readonly List<string> lines = new List<string>();

@@ -119,6 +119,32 @@ namespace Curelog_Viewer.Tests
         }
 
         [Fact]
+        public void OneChannel_TheChartShowsOnTheChannelsTab()
+        {
+            using (Device device = new Device(Device.OneChannel))
+            {
+                Form1 form = App.Start("en");
+                try
+                {
+                    App.Loaded(form);
+                    Ui.Run(() =>
+                    {
+                        MeasumentDisplay display = Member.Get<MeasumentDisplay>(form, "_measumentDisplayAkt");
+                        Assert.Equal("UVA", display.tabControl1.SelectedTab.Text);
+                        Assert.Same(display.tabControl1.SelectedTab, display.chart1.Parent);
+                        Assert.True(display.chart1.Visible);
+                        Assert.Equal(new[] { "M1 / UVA" }, App.SeriesNames(form));
+
+                        App.Tick(form, 0, 1);
+                        Assert.True(display.chart1.Visible);
+                        Assert.Equal(new[] { "M1 / UVA", "M2 / UVA" }, App.SeriesNames(form));
+                    });
+                }
+                finally { App.Stop(form); }
+            }
+        }
+
+        [Fact]
         public void TwoChannels_SumTabAndAReferenceShowTheSums()
         {
             string file = Path.Combine(App.NewFolder(), "reference.csv");
