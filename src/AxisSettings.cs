@@ -21,6 +21,8 @@ namespace Curelog_Viewer
         private double ymax;
         private double xmin;
         private double ymin;
+        private bool[] xauto;
+        private bool[] yauto;
 
         /// <summary>
         /// One instance is reused and changed in place for every raise, so subscribers get the same
@@ -41,6 +43,8 @@ namespace Curelog_Viewer
             xmin = X[0];
             ymax = Y[1];
             ymin = Y[0];
+            xauto = xAuto;
+            yauto = yAuto;
 
             tB_XMax.Text = xmax.ToString();
             tB_XMin.Text = xmin.ToString();
@@ -71,12 +75,18 @@ namespace Curelog_Viewer
 
         public void Abord()
         {
-            // Sends back the values given to the constructor.
+            // Sends back the values given to the constructor, first as fixed so that every end
+            // takes its value, then with the auto flags given to the constructor.
             this.changeAxisEvent.XAxis[0] = this.xmin;
             this.changeAxisEvent.XAxis[1] = this.xmax;
             this.changeAxisEvent.YAxis[0] = this.ymin;
             this.changeAxisEvent.YAxis[1] = this.ymax;
+            Array.Clear(this.changeAxisEvent.XAuto, 0, 2);
+            Array.Clear(this.changeAxisEvent.YAuto, 0, 2);
 
+            this.OnRaiseChangeAxisEvent(this.changeAxisEvent);
+            Array.Copy(this.xauto, this.changeAxisEvent.XAuto, 2);
+            Array.Copy(this.yauto, this.changeAxisEvent.YAuto, 2);
             this.OnRaiseChangeAxisEvent(this.changeAxisEvent);
         }
 

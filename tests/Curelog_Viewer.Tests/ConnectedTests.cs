@@ -145,6 +145,13 @@ namespace Curelog_Viewer.Tests
                 // Automatic is the end of the longest curve drawn: 200 samples at 40 per second.
                 Assert.Equal(199 / 40.0, x.Maximum);
             });
+            App.AnswerAxisDialog("rB_MaxXFest", "tB_XMax", "3", DialogResult.Abort);
+            Ui.Run(() =>
+            {
+                Member.Click(display, "b_Axis_Click");
+                Assert.Equal(199 / 40.0, x.Maximum);
+                Assert.Equal(new[] { true, true }, x.Tag);
+            });
         }
 
         [Fact]

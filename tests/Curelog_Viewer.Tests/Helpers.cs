@@ -245,16 +245,17 @@ namespace Curelog_Viewer.Tests
         }
 
         /// <summary>
-        /// Answers the next axis dialog as a user does: a radio button, a limit typed, then OK.
+        /// Answers the next axis dialog as a user does: a radio button, a limit typed, then OK or
+        /// another button.
         /// </summary>
-        public static void AnswerAxisDialog(string radioButton, string textBox, string text)
+        public static void AnswerAxisDialog(string radioButton, string textBox, string text, DialogResult result = DialogResult.OK)
         {
             Ui.Answer(f => f is AxisSettings, f =>
             {
                 Member.Get<RadioButton>(f, radioButton).Checked = true;
                 if (textBox != null)
                     Member.Get<TextBox>(f, textBox).Text = text;
-                Ui.Close(f, DialogResult.OK);
+                Ui.Close(f, result);
             });
         }
 
