@@ -180,7 +180,10 @@ namespace Curelog_Viewer
                 // or higher.
                 cB_DeleteLastMeas.Visible = _sD.FirmwareNumber >= 10606 && SGlobals._steuerungDatenlogger.i_DeviceTyp == Curelog_Viewer.steuerungDatenlogger.DT.PRO;
                 label7.Visible = _sD.FirmwareNumber >= 10606 && SGlobals._steuerungDatenlogger.i_DeviceTyp == Curelog_Viewer.steuerungDatenlogger.DT.PRO;
+                // Showing the device's value is no change by the user: nothing to ask or send.
+                cB_DeleteLastMeas.CheckedChanged -= cB_DeleteLastMeas_CheckedChanged;
                 cB_DeleteLastMeas.Checked = _sD.b_DeleteOldMeas;
+                cB_DeleteLastMeas.CheckedChanged += cB_DeleteLastMeas_CheckedChanged;
                 d_Delete.Visible = SGlobals._steuerungDatenlogger.i_DeviceTyp == Curelog_Viewer.steuerungDatenlogger.DT.PRO;
                 d_Delete.Enabled = SGlobals._steuerungDatenlogger.i_DeviceTyp == Curelog_Viewer.steuerungDatenlogger.DT.PRO;
             }

@@ -372,7 +372,7 @@ namespace Curelog_Viewer
             iType = substr[2];
             iSampleRate = Convert.ToInt32(substr[3]);
             iMeasQuantity = Convert.ToInt32(substr[4]);
-            iAkkuLevel = Convert.ToDouble(substr[5].Replace('%', ' ').Replace(',', '.'), System.Globalization.CultureInfo.InstalledUICulture);
+            iAkkuLevel = Convert.ToDouble(substr[5].Replace('%', ' ').Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
             iChannelQuantity = Convert.ToInt32(substr[6]);
             ichannelkalib = new double[iChannelQuantity];
             iLanguage = Convert.ToInt32(substr[9]);

@@ -43,7 +43,7 @@ class Device:
     def info01(self):
         d = self.info
         fields = [d["serial"], d["firmware"], d["type"], d["rateIndex"], len(self.measurements),
-                  "%d%%" % d["battery"], len(self.channels), 0, 0, d["language"], "%d%%" % d["storage"],
+                  "%s%%" % d["battery"], len(self.channels), 0, 0, d["language"], "%d%%" % d["storage"],
                   "%.3f" % d["threshold"], 0, d["deleteOld"], 0, d["deviceType"]]
         return "\t".join(str(f) for f in fields)
 

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -180,6 +181,40 @@ namespace Curelog_Viewer.Tests
                     App.Stop(form);
                     File.Delete(file);
                 }
+            }
+        }
+
+        [Fact]
+        public void DeviceDialog_ShowsTheDeviceAsItIsOnAGermanSystem()
+        {
+            using (Device device = new Device(Device.TwoChannels.Replace("\"deleteOld\": 0", "\"deleteOld\": 1")))
+            {
+                Environment.SetEnvironmentVariable("LC_ALL", "de_DE.UTF-8");
+                try
+                {
+                    ProgramProcess.Run(App.NewFolder(), () =>
+                    {
+                        Form1 form = Ui.Main("de");
+                        App.Loaded(form);
+                        string shown = null;
+                        Ui.Answer(Ui.MessageBox, f => { shown = "warning"; Ui.Close(f, DialogResult.Cancel); });
+                        Ui.Answer(f => f is CureLog, f =>
+                        {
+                            shown = shown ?? ((CureLog)f).rTB_Infos.Text + Member.Get<CheckBox>(f, "cB_DeleteLastMeas").Checked;
+                            f.Close();
+                        });
+                        Ui.Run(() => Member.Click(form, "b_info_Click"));
+                        // The battery level 77.5 % on a system that writes 77,5; auto-delete stays on.
+                        Assert.Contains("\t77,5 %", shown);
+                        Assert.EndsWith("True", shown);
+                        Ui.Run(() =>
+                        {
+                            Assert.True(SGlobals._steuerungDatenlogger.commandInfos());
+                            Assert.True(SGlobals._steuerungDatenlogger.b_DeleteOldMeas);
+                        });
+                    });
+                }
+                finally { Environment.SetEnvironmentVariable("LC_ALL", null); }
             }
         }
 
