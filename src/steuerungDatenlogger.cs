@@ -13,8 +13,8 @@ namespace Curelog_Viewer
         WaitEventArgs waitEventArgs = new WaitEventArgs(0, 0, false);
         private SerialPort mSerialPortLogger = new SerialPort();
         private double CinV = 2.045 / Math.Pow(2, 23);
-        private bool dataResive = false;
-        private bool dataResive2 = false;
+        private volatile bool dataResive = false;
+        private volatile bool dataResive2 = false;
         private bool noError = true;
 
         public bool b_DoubleCkeck = true;
@@ -40,7 +40,7 @@ namespace Curelog_Viewer
         public int i_checkSumm;
         /// <summary>
         /// The buffer is 8,640,000 bytes, which is 2,880,000 three-byte samples. That is the most
-        /// one download can store, and Read into it has no bounds check.
+        /// one download can store.
         /// </summary>
         private byte[] answerBuffer = new byte[8640000];
         private bool b_getCOMByte = false;
@@ -262,8 +262,8 @@ namespace Curelog_Viewer
             OnRaiseCustomEvent(comandEventArgs);
 
             
-            string r = aktuelleAntwort; 
-            aktuelleAntwort = "";
+            string r;
+            lock (antwortLock) { r = aktuelleAntwort; aktuelleAntwort = ""; }
 
             commandset += command + ";";
             commandset += r;
@@ -307,7 +307,7 @@ namespace Curelog_Viewer
             {
             } while (dataResive == true);
 
-            r = aktuelleAntwort; aktuelleAntwort = "";
+            lock (antwortLock) { r = aktuelleAntwort; aktuelleAntwort = ""; }
             comandEventArgs.AoF = 1;
             comandEventArgs.Befehl = r;
             OnRaiseCustomEvent(comandEventArgs);
@@ -343,7 +343,7 @@ namespace Curelog_Viewer
             do
             {
             } while (dataResive == true);
-            r = aktuelleAntwort; aktuelleAntwort = "";
+            lock (antwortLock) { r = aktuelleAntwort; aktuelleAntwort = ""; }
             comandEventArgs.AoF = 1;
             comandEventArgs.Befehl = r;
             OnRaiseCustomEvent(comandEventArgs);
@@ -439,6 +439,8 @@ namespace Curelog_Viewer
 
         private void initDataReceived()
         {
+            // Attached once, however often the same port object is connected again.
+            mSerialPortLogger.DataReceived -= new SerialDataReceivedEventHandler(mSerialPortLEDControl_DataReceived);
             mSerialPortLogger.DataReceived += new SerialDataReceivedEventHandler(mSerialPortLEDControl_DataReceived);
             // Mono never raises DataReceived. There the open port is polled, and the same handler
             // is called whenever bytes wait, until this opening of the port is closed.
@@ -484,6 +486,7 @@ namespace Curelog_Viewer
         }
 
         string aktuelleAntwort = "";
+        private readonly object antwortLock = new object();
 
         void mSerialPortLEDControl_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
@@ -493,7 +496,7 @@ namespace Curelog_Viewer
             {
                 if (mSerialPortLogger.IsOpen)
                 {
-                    l_counterForMeasData += mSerialPortLogger.Read(answerBuffer, (int)l_counterForMeasData, 6000);
+                    l_counterForMeasData += mSerialPortLogger.Read(answerBuffer, (int)l_counterForMeasData, Math.Min(6000, answerBuffer.Length - (int)l_counterForMeasData));
                 }
                 dataResive2 = true;
                 return;
@@ -502,17 +505,25 @@ namespace Curelog_Viewer
             // dataResive stays true while a text answer is being appended. The command methods
             // spin on this flag so they do not take a half-read reply.
             dataResive = true;
-            int dataLength = 0;
-            byte[] data = new byte[6000];
-            if (!mSerialPortLogger.IsOpen) { return; }
-            dataLength = mSerialPortLogger.BytesToRead;
-            int nbytes = mSerialPortLogger.Read(data, 0, dataLength);
+            try
+            {
+                int dataLength = 0;
+                byte[] data = new byte[6000];
+                if (!mSerialPortLogger.IsOpen) { return; }
+                dataLength = mSerialPortLogger.BytesToRead;
+                int nbytes = mSerialPortLogger.Read(data, 0, dataLength);
 
-            // Replies are treated as ASCII and accumulate across events until the command method
-            // takes them and resets the field.
-            aktuelleAntwort += System.Text.Encoding.ASCII.GetString(data, 0, nbytes);
-
-            dataResive = false;
+                // Replies are treated as ASCII and accumulate across events until the command
+                // method takes them and resets the field.
+                lock (antwortLock)
+                    aktuelleAntwort += System.Text.Encoding.ASCII.GetString(data, 0, nbytes);
+            }
+            finally
+            {
+                // Cleared on every way out, also when the port is closed meanwhile, so that no
+                // command or disconnect waits for ever.
+                dataResive = false;
+            }
 
         }
 
@@ -789,7 +800,7 @@ namespace Curelog_Viewer
             tmp = (tmp << 8) | answerBuffer[i * 3 + 1];
             tmp = (tmp << 8) | answerBuffer[i * 3 + 2];
             // The 24-bit two's-complement sign fix is the same as in convertRawData.
-            if (tmp > Math.Pow(2, 23)) { tmp -= (long)Math.Pow(2, 24); }
+            if (tmp >= Math.Pow(2, 23)) { tmp -= (long)Math.Pow(2, 24); }
             double value = Math.Round(tmp * ichannelkalib[ch++], 5);
             Measerg[i] = value;
             if (ch >= this.iChannelQuantity) { ch = 0; }
@@ -809,8 +820,8 @@ namespace Curelog_Viewer
             gain &= ~7;
             raw = (raw << 8) | gain;
             // This is a 24-bit two's-complement sign fix. 0xFFFFFF becomes 16777215 - 16777216 =
-            // -1. Exactly 2^23 is not shifted, because the test is a strict greater-than.
-            if (raw > Math.Pow(2, 23)) { raw -= (long)Math.Pow(2, 24); }
+            // -1, and 2^23 becomes the most negative value, -2^23.
+            if (raw >= Math.Pow(2, 23)) { raw -= (long)Math.Pow(2, 24); }
             // The gain index is always 0..7, since it is masked with 7, so it can never run past
             // factore_Gain. An index of 3, for example, scales the value by 1/8.
             double value = Math.Round(raw * ichannelkalib[ch++] * factore_Gain[gainfaktor], 5);

@@ -73,8 +73,10 @@ class Device:
         m = self.measurement(number)
         data = b""
         if m is not None:
-            data = b"".join(self.encode(m["values"][ch][i], c)
-                            for i in range(len(m["values"][0])) for ch, c in enumerate(self.channels))
+            # Each value is encoded once per channel: a full memory holds millions of samples.
+            encoded = {(ch, v): self.encode(v, c) for ch, c in enumerate(self.channels) for v in set(m["values"][ch])}
+            data = b"".join(encoded[ch, m["values"][ch][i]]
+                            for i in range(len(m["values"][0])) for ch in range(len(self.channels)))
         self.checksum = "%d %d" % (sum(data) % 255, len(data))
         return data
 
@@ -147,6 +149,7 @@ def main():
                 reply = device.answer(command)
                 if reply is not None:
                     print(command, flush=True)
+                reply = memoryview(reply or b"")
                 while reply:
                     reply = reply[os.write(master, reply):]
     finally:

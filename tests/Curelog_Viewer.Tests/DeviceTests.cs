@@ -69,6 +69,26 @@ namespace Curelog_Viewer.Tests
         }
 
         [Fact]
+        public void LoadMeasDataFromDevice_TakesAMeasurementThatFillsTheBuffer()
+        {
+            // 1,440,000 samples of each of two channels: 8,640,000 bytes, all the buffer holds.
+            string channel = "[" + string.Join(",", Enumerable.Repeat("1", 1440000)) + "]";
+            string data = Device.TwoChannels.Substring(0, Device.TwoChannels.IndexOf("\"measurements\""))
+                + "\"measurements\": [{\"start\": \"2026-12-02 08:30:15\", \"rateIndex\": 7, \"values\": [" + channel + "," + channel + "]}]}";
+            using (Device full = new Device(data))
+            {
+                Ui.Run(() =>
+                {
+                    logger.COMPort = full.Port;
+                    Assert.True(logger.Connect());
+                    Assert.True(logger.LoadMeasDataFromDevice(1));
+                    Assert.Equal(2880000, logger.Measerg.Length);
+                    Assert.Equal(1, logger.Measerg[2879999], 0.002);
+                });
+            }
+        }
+
+        [Fact]
         public void NewRateAndThreshold_ReachTheDevice()
         {
             Ui.Run(() =>
