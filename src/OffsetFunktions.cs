@@ -48,17 +48,18 @@ namespace Curelog_Viewer
         public void setOffsetMiddle(List<Series> ls, double mid)
         {
             double offset = 0;
-            if (ls.Count <= 0)
+            if (ls.Count <= 0 || ls[ls.Count - 1].Points.Count <= 0)
                 return;
             // Every curve is aligned on the X position of the highest Y point of the last series;
-            // an empty last series has no maximum here.
+            // with no points, it has no maximum, and nothing is shifted.
             DataPoint maxLast = new DataPoint(ls[ls.Count - 1].Points.FindMaxByValue("Y").XValue, ls[ls.Count - 1].Points.FindMaxByValue("Y").YValues);
 
             foreach (Series s in ls)
             {
                 if (s.Points.Count > 0)
                 {
-                    offset = mid - maxLast.XValue;
+                    // The peak's X holds the stored shift, which setOffset takes off first.
+                    offset = mid - (maxLast.XValue - Convert.ToDouble(ls[ls.Count - 1].Tag));
                     // One decimal place: mid 10 and peak at 7.46 give an offset of 2.5.
                     offset = Math.Round(offset,1);
                     setOffset(offset, s);
