@@ -340,6 +340,13 @@ namespace Curelog_Viewer
         /// </summary>
         private void getMeasStart(bool newt)
         {
+            // Only one load may run at a time. A call while the worker is busy is refused with a
+            // message, not queued, and adds no row.
+            if (this.bW_loadMeas.IsBusy)
+            {
+                MessageBox.Show("Error during the loading of the measurements.");
+                return;
+            }
             _measurmentTabel.AddRow();
 
             if(newt)
@@ -356,12 +363,7 @@ namespace Curelog_Viewer
             this.Min = 8388608;
 
           
-                // Only one load may run at a time. A call while the worker is busy is refused with
-                // a message, not queued.
-                if (!this.bW_loadMeas.IsBusy)
-                    this.bW_loadMeas.RunWorkerAsync();
-                else
-                    MessageBox.Show("Error during the loading of the measurements.");
+                this.bW_loadMeas.RunWorkerAsync();
         }
 
 
@@ -414,7 +416,8 @@ namespace Curelog_Viewer
         private void bW_loadMeas_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             #region Messung nötig
-            if(e.Cancelled)
+            // A load that brought no data counts as failed as well.
+            if(e.Cancelled || SGlobals._steuerungDatenlogger.Measerg == null)
             {
                 // After a disconnect the chain stops here, without adding a row entry or
                 // requesting the next measurement.
@@ -438,14 +441,6 @@ namespace Curelog_Viewer
             else if (!e.Cancelled)
             {
                 //Daten werden gelesen und gespeichert
-                if(SGlobals._steuerungDatenlogger.Measerg == null)
-                {
-                    string error = Language.getError(11) + aktMeas.ToString() + ".";
-                    SGlobals._statusLabelBottom.set_StatusStripText(error, true);
-                    
-                    return;
-                }
-
                 Messdat _mesdat = new Messdat(aktMeas - 1, SGlobals._steuerungDatenlogger.iChannelQuantity);
                 _mesdat.Error = false;
                 double[][] doubleMessdata = new double[SGlobals.NumberOfChannels][];
@@ -773,6 +768,7 @@ namespace Curelog_Viewer
                     // only lands in field 0, the label, which is never converted, except in data
                     // rows where field 0 is the time and is not read.
                     substring = sr.ReadToEnd().Split('\r');
+                    sr.Close();
 
                     string[] substring2 = substring[5].Split(new char[] { ';' });
                     if (!SGlobals._steuerungDatenlogger.isComConnect)
@@ -963,7 +959,6 @@ namespace Curelog_Viewer
                     
                     isRead = true;
                     }
-                    sr.Close();
                 }
                 catch
                 {
