@@ -283,7 +283,7 @@ namespace Curelog_Viewer
 
         private void pictureBox2_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.DrawLine(new Pen(SystemColors.ControlDarkDark), 0, e.ClipRectangle.Height / 2, e.ClipRectangle.Width, e.ClipRectangle.Height / 2);
+            e.Graphics.DrawLine(SystemPens.ControlDarkDark, 0, e.ClipRectangle.Height / 2, e.ClipRectangle.Width, e.ClipRectangle.Height / 2);
         }
 
         private void b_trigger_Click(object sender, EventArgs e)

@@ -54,7 +54,7 @@ namespace Curelog_Viewer
         static string[,] ErrorArray = new string[,] {{"Fehler ", "Error "},
                                                      {"Es ist ein Kommunikationsfehler aufgetreten. Die Verbindung zum Gerät wurde getrent. ; Kommunikationsfehler", "A communication error has occurred. The connection to the device has been disconnected.; communication error"},
                                                      {"Kein Gerät gefunden! Sicherstellen ob das Gerät angeschaltet und verbunden ist.", "No device found! Make sure that the device is switched on and connected."},
-                                                     {"Fehler beim ; Befehl ", "Error with the ; command"},
+                                                     {"Fehler beim ; Befehl ", "Error with the ; command "},
                                                      {"Fehler beim Verbinden des Com-Ports.", "Error while connecting the Com port."},
                                                      {"Fehler beim Laden der Einstellungen. ; Kommunikationsfehler", "Error while loading the settings. ; communication error"},
                                                      {"Com Verbindung ist Getrennt! ; Verbindungsfehler", "Com connection is disconnected; Connection error"},

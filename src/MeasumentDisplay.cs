@@ -307,6 +307,8 @@
              if (!Double.TryParse(nUD_Offset.Text.Replace(',', '.'), NumberStyles.Any, CultureInfo.InvariantCulture, out offset))
              {
                 SGlobals._statusLabelBottom.set_StatusStripText(Language.getError(7), true);
+                Cursor = Cursors.Default;
+                return;
              }
              if (SGlobals.mesIndexe == null)
              {
@@ -362,7 +364,7 @@
                  e.Paint(r, DataGridViewPaintParts.SelectionBackground);
                  if (e.RowIndex == dGV_DoseMax.Rows.Count - 1)
                  {
-                     e.Graphics.DrawLine(new Pen(SystemColors.ControlDarkDark), e.CellBounds.X, e.CellBounds.Bottom - 1, e.CellBounds.Width, e.CellBounds.Bottom - 1);
+                     e.Graphics.DrawLine(SystemPens.ControlDarkDark, e.CellBounds.X, e.CellBounds.Bottom - 1, e.CellBounds.Width, e.CellBounds.Bottom - 1);
                  }
                  e.Handled = true;
              }
@@ -377,7 +379,7 @@
                  e.Paint(r, DataGridViewPaintParts.ErrorIcon);
                  e.Paint(r, DataGridViewPaintParts.Focus);
                  e.Paint(r, DataGridViewPaintParts.SelectionBackground);
-                 e.Graphics.DrawLine(new Pen(SystemColors.ControlDarkDark), e.ClipBounds.X + e.CellBounds.Width - 1, e.ClipBounds.Y, e.ClipBounds.X + e.CellBounds.Width - 1, e.ClipBounds.Bottom - 1);
+                 e.Graphics.DrawLine(SystemPens.ControlDarkDark, e.ClipBounds.X + e.CellBounds.Width - 1, e.ClipBounds.Y, e.ClipBounds.X + e.CellBounds.Width - 1, e.ClipBounds.Bottom - 1);
                  e.Handled = true;
              }
          }
@@ -406,7 +408,7 @@
          private void dGV_DoseMax_Paint(object sender, PaintEventArgs e)
          {
              Graphics g = e.Graphics;
-             Pen p = new Pen(SystemColors.ControlDarkDark);
+             Pen p = SystemPens.ControlDarkDark;
              g.DrawLine(p, dGV_DoseMax.Size.Width - 1, 0, dGV_DoseMax.Size.Width - 1, dGV_DoseMax.ColumnHeadersHeight);
              // Draws the separator under the fifth row position, measured with the template row
              // height.
@@ -652,6 +654,7 @@
              setDoseMaxfromGraf();
              // The handler is attached only for the lifetime of this dialog.
              _axisSettings.ChangeAxisEvent -= Axis_ChangeAxisEvent;
+             _axisSettings.Dispose();
          }
 
          /// <summary>
@@ -823,11 +826,19 @@
                  {
                      chart1.ChartAreas[0].AxisY.LabelStyle.Format = "#0.0";
                  }
+                 else
+                 {
+                     chart1.ChartAreas[0].AxisY.LabelStyle.Format = "#0";
+                 }
                  chart1.ChartAreas[0].AxisY.Interval = value;
                  value = getIntervall(chart1.ChartAreas[0].AxisX.Maximum);
                  if (value < 1)
                  {
                      chart1.ChartAreas[0].AxisX.LabelStyle.Format = "#0.0";
+                 }
+                 else
+                 {
+                     chart1.ChartAreas[0].AxisX.LabelStyle.Format = "#0";
                  }
                  chart1.ChartAreas[0].AxisX.Interval = value;
                  Task.Delay(200).Wait();
