@@ -189,6 +189,7 @@ namespace Curelog_Viewer.Tests
         {
             using (Device device = new Device(Device.TwoChannels.Replace("\"deleteOld\": 0", "\"deleteOld\": 1")))
             {
+                string before = Environment.GetEnvironmentVariable("LC_ALL");
                 Environment.SetEnvironmentVariable("LC_ALL", "de_DE.UTF-8");
                 try
                 {
@@ -214,7 +215,7 @@ namespace Curelog_Viewer.Tests
                         });
                     });
                 }
-                finally { Environment.SetEnvironmentVariable("LC_ALL", null); }
+                finally { Environment.SetEnvironmentVariable("LC_ALL", before); }
             }
         }
 
